@@ -1,0 +1,7 @@
+using System.Windows;
+
+namespace TalteLor;
+
+public partial class App : Application
+{
+}
